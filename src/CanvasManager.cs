@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CanvasManager : MonoBehaviour
+{
+    void OnEnable()
+    {
+        if(gameObject.activeSelf)
+		{
+			gameObject.SetActive(false);
+		}
+    }
+}

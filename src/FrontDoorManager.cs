@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class FrontDoorManager : MonoBehaviour
+{
+    private AudioSource sauce;
+    public AudioClip rockSound;
+
+    private SaveLoadManager sm;
+    private AudioVolume av;
+
+     private void OnEnable()
+    {
+        sm = object.FindObjectOfType<SaveLoadManager>();
+        string audioString = sm.LoadJsonAsExternalResource("AudioConfig.json");
+        av = JsonUtility.FromJson<AudioVolume>(audioString);
+        sauce = GetComponent<AudioSource>();
+        sauce.volume = av.effectsVolume;
+        sauce.PlayOneShot(rockSound);
+    }
+}
