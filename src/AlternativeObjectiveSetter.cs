@@ -18,8 +18,8 @@ public class AlternativeObjectiveSetter : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
-        om = object.FindObjectOfType<ObjectiveManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
+        om = Object.FindObjectOfType<ObjectiveManager>();
     }
 
     private void OnTriggerStay2D(Collider2D col)

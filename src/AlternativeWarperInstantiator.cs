@@ -19,7 +19,7 @@ public class AlternativeWarperInstantiator : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
     }
 
     private IEnumerator OnTriggerEnter2D(Collider2D col)

@@ -19,7 +19,7 @@ public class AmbienceSoundPlayer : MonoBehaviour
     void Start()
     {
         sauce = GetComponent<AudioSource>();
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
         string audioString = sm.LoadJsonAsExternalResource("AudioConfig.json");
          vol = JsonUtility.FromJson<AudioVolume>(audioString);
          sauce.volume = vol.effectsVolume;

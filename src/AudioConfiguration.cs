@@ -8,7 +8,7 @@ public class AudioConfiguration : MonoBehaviour
     // Start is called before the first frame update
     void Awake()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
         if(!File.Exists(Application.persistentDataPath + "/AudioConfig.json")){
             av.effectsVolume = 0.7f;
             av.soundtrackVolume = .5f;

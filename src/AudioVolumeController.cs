@@ -21,7 +21,7 @@ public class AudioVolumeController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
         musicSlider = GetComponent<Slider>();
         string jsonString = sm.LoadJsonAsExternalResource("AudioConfig.json");
         av = JsonUtility.FromJson<AudioVolume>(jsonString);

@@ -10,7 +10,7 @@ public class BackDoorManager : MonoBehaviour
 
     private void OnEnable()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
         string audioString = sm.LoadJsonAsExternalResource("AudioConfig.json");
         av = JsonUtility.FromJson<AudioVolume>(audioString);
         sauce = GetComponent<AudioSource>();

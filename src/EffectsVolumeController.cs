@@ -13,7 +13,7 @@ public class EffectsVolumeController : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
         string jsonString = sm.LoadJsonAsExternalResource("AudioConfig.json");
         av = JsonUtility.FromJson<AudioVolume>(jsonString);
         mySlider.value = av.effectsVolume;

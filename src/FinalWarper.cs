@@ -21,7 +21,7 @@ public class FinalWarper : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
     }
 
     private IEnumerator OnTriggerEnter2D(Collider2D col)

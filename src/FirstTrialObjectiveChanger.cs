@@ -16,8 +16,8 @@ public class FirstTrialObjectiveChanger : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
-        om = object.FindObjectOfType<ObjectiveManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
+        om = Object.FindObjectOfType<ObjectiveManager>();
     }
 
     private void OnTriggerEnter2D(Collider2D col)

@@ -1,7 +1,8 @@
 /*
- * On a new game, rewrites each existing item file with the matching Inspector entry of myItem
- * marked not picked, so a fresh run starts with nothing collected. It runs in Awake and reads
- * isnewGame from Save.json.
+ * On a new game, writes item1.json to item10.json, each from the matching Inspector entry of
+ * myItem marked not picked, whether or not the file exists yet, so a fresh run starts with nothing
+ * collected and all ten files that InventoryManager and PickableItem read. It runs in Awake and
+ * reads isnewGame from Save.json.
  */
 using System.Collections.Generic;
 using System.IO;
@@ -34,14 +35,11 @@ public class ItemLoader : MonoBehaviour
         {
             for (int i = 0; i < 10; i++)
             {
-                if (File.Exists(Application.persistentDataPath + "/" + "item" + (i + 1) + ".json"))
-                {
-                    itemPath[i] = sm.LoadJsonAsExternalResource("item" + (i + 1) + ".json");
-                    myItem[i].picked = false;
-                    // The file is replaced by myItem[i] as configured, not by the JSON just read.
-                    toSave[i] = JsonUtility.ToJson(myItem[i]);
-                    sm.WriteJsonToExternalResource("item" + (i + 1) + ".json", toSave[i]);
-                }
+                itemPath[i] = sm.LoadJsonAsExternalResource("item" + (i + 1) + ".json");
+                myItem[i].picked = false;
+                // The file is replaced by myItem[i] as configured, not by the JSON just read.
+                toSave[i] = JsonUtility.ToJson(myItem[i]);
+                sm.WriteJsonToExternalResource("item" + (i + 1) + ".json", toSave[i]);
             }
         }
     }

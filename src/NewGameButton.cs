@@ -24,7 +24,7 @@ public class NewGameButton : MonoBehaviour
     void Awake()
     {
         sauce = GetComponent<AudioSource>();
-        sm = object.FindObjectOfType<SaveLoadManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
         string audioString = sm.LoadJsonAsExternalResource("AudioConfig.json");
         av = JsonUtility.FromJson<AudioVolume>(audioString);
         sauce.volume = av.effectsVolume; 

@@ -20,8 +20,8 @@ public class ObjectiveChanger : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        sm = object.FindObjectOfType<SaveLoadManager>();
-        om = object.FindObjectOfType<ObjectiveManager>();
+        sm = Object.FindObjectOfType<SaveLoadManager>();
+        om = Object.FindObjectOfType<ObjectiveManager>();
         
     }
 
