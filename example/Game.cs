@@ -32,6 +32,7 @@ public static partial class World
         {
             n.playerPrefab = (GameObject)Resources.Load("Player");
             n.InitialText = (GameObject)Resources.Load("InitialText");
+            n.av.effectsVolume = 0.7f;
         });
         Add<ItemLoader>(Obj("ItemLoader"), loader =>
         {
@@ -139,10 +140,10 @@ public static partial class World
         }));
         for (int i = 1; i <= 10; i++)
         {
-            string paper = "paper" + i;
-            Resources.Add("Items/item" + i, Engine.Prefab("item" + i, b =>
+            string paper = "paper" + i, item = "item" + i;
+            Resources.Add("Items/" + item, Engine.Prefab(item, b =>
             {
-                Render(b, "item" + i);
+                Render(b, item);
                 var button = Add<InventoryItemButton>(b, x => x.paperName = paper);
                 Add<Button>(b).onClick.AddListener(button.CanvasInstantiator);
             }));

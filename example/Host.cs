@@ -13,13 +13,15 @@ public static class Host
 {
     public static void Main(string[] args) => Run(Console.In, Console.Out, args.Length > 0 ? args[0] : "save");
 
+    static bool quit;
+
     public static void Run(TextReader input, TextWriter output, string dataPath)
     {
         Engine.Reset();
         Debug.output = output;
         Application.persistentDataPath = Path.GetFullPath(dataPath);
         Directory.CreateDirectory(Application.persistentDataPath);
-        bool quit = false;
+        quit = false;
         Action onQuit = () => quit = true;
         Application.quitting += onQuit;
         try
@@ -27,18 +29,22 @@ public static class Host
             World.Register();
             Engine.LoadScene("Intro");
             string line;
-            while (!quit && (line = input.ReadLine()) != null)
-            {
-                var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
-                if (words.Length == 0) continue;
-                if (words[0] == "quit") break;
-                Command(words[0], words.Length > 1 ? words[1] : "", output);
-            }
+            while (!quit && (line = input.ReadLine()) != null && Execute(line, output)) { }
         }
         finally
         {
             Application.quitting -= onQuit;
         }
+    }
+
+    // Runs one typed command; false on quit.
+    public static bool Execute(string line, TextWriter output)
+    {
+        var words = line.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return true;
+        if (words[0] == "quit") return false;
+        Command(words[0], words.Length > 1 ? words[1] : "", output);
+        return true;
     }
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);

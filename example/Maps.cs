@@ -32,8 +32,8 @@ public static partial class World
     static void Warpers()
     {
         var warpers = Obj("Warpers");
-        foreach (var (name, x, direction, next, previous) in new[] { ("WarperA", 705f, 1, "Salao", "Corredor Leste"), ("WarperB", 1005f, 0, "Corredor Leste", "Salao") })
-            Add<Warper>(Trigger(name, warpers, x, 4415, 10, 40), w =>
+        foreach (var (name, y, direction, next, previous) in new[] { ("WarperA", 4475f, 3, "Salao", "Corredor Leste"), ("WarperB", 4655f, 2, "Corredor Leste", "Salao") })
+            Add<Warper>(Trigger(name, warpers, 705, y, 40, 10), w =>
             {
                 w.code = 1;
                 w.direction = direction;
@@ -41,7 +41,7 @@ public static partial class World
                 w.previousMap = previous;
                 w.checkpointCanvas = checkpointCanvas;
             });
-        Add<AlternativeWarperInstantiator>(Trigger("TrialGate", warpers, 1125, 4415, 10, 40), w =>
+        Add<AlternativeWarperInstantiator>(Trigger("TrialGate", warpers, 825, 4685, 10, 40), w =>
         {
             w.direction = 1;
             w.nextMap = "Primeira Prova";
@@ -67,14 +67,14 @@ public static partial class World
         Map("Corredor Leste", CorredorLeste);
         Map("Salao", m =>
         {
-            var door = Trigger("TrialEntranceDoor", m, 1065, 4475, 30, 30);
+            var door = Trigger("TrialEntranceDoor", m, 765, 4745, 30, 30);
             var box = Obj("DoorTextBox", door, active: false);
             Line(box, "DoorText", "door_text");
             var entrance = Add<TrialEntranceDoor>(door, d =>
             {
                 d.textBox = box;
                 d.buttonSprite = Symbol(door);
-                d.wall = Sprited("TrialWall", m, "wall", x: 1065, y: 4535);
+                d.wall = Sprited("TrialWall", m, "wall", x: 765, y: 4805);
             });
             OnAction(door, entrance.TextBoxOpener);
         });
@@ -129,7 +129,7 @@ public static partial class World
         var pillar = Trigger("Pillar", m, 665, 4475);
         Render(pillar, "pillar", 11);
         Add<SpriteOrderUpdate>(pillar, s => { s.order1 = 14; s.order2 = 10; });
-        var tree = Sprited("Tree", m, "tree", x: 725, y: 4475);
+        var tree = Sprited("Tree", m, "tree", x: 785, y: 4475);
         Add<PositionChecker>(Trigger("TreeBase", tree, 0, -10, 30, 20));
         Add<TriangleTrigger>(Trigger("ArrowZone", m, 485, 4355), t => { t.triangulo = wayTriangle; t.trianguloRotation = 180; t.CX = 485; t.CY = 4295; });
         var water = Obj("Water", m, 425, 4415);

@@ -19,6 +19,14 @@ static class Play
         return output.ToString();
     }
 
+    // Goes on with the session that the last Run left.
+    public static string More(params string[][] parts)
+    {
+        var output = new StringWriter();
+        foreach (var line in parts.SelectMany(p => p)) Host.Execute(line, output);
+        return output.ToString();
+    }
+
     public static string[] Cmd(params string[] commands) => commands;
 
     // Walks along one axis for the given number of frames, then stops.
