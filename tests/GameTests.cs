@@ -82,4 +82,158 @@ public class GameTests
         Assert.Equal(new Vector3(705, 4450, 0), Player);
         Assert.Contains("\"isnewGame\":true", File(folder, "Save.json"));
     }
+
+    [Fact]
+    public void MusicZonesSwitchTheTrackAndSaveItAndEffectsPlay()
+    {
+        var folder = Folder();
+        Run(folder, NewGame);
+        Assert.Equal("castle", Sound("Soundtrack").clip.name);
+        Assert.True(Sound("Soundtrack").isPlaying);
+        More(Walk("Horizontal", 1, 60));
+        Assert.Equal("mountain", Sound("Soundtrack").clip.name);
+        Assert.True(Sound("Soundtrack").isPlaying);
+        Assert.Contains("\"currentSoundTrack\":2", File(folder, "AudioConfig.json"));
+
+        More(Walk("Horizontal", -1, 60), Walk("Vertical", -1, 50));
+        Assert.Equal("door_open", Sound("CellarDoor").lastOneShot.name);
+        Assert.Equal(0.7f, Sound("CellarDoor").volume);
+        More(Walk("Vertical", 1, 50), Walk("Horizontal", -1, 120), Walk("Vertical", 1, 50));
+        Assert.Equal("wind", Sound("WindowWind").lastOneShot.name);
+    }
+
+    [Fact]
+    public void EscapePausesTheGameAndResumeContinues()
+    {
+        Run(Folder(), NewGame, Cmd("key Escape", "frames 1"));
+        Assert.Equal(0, Time.timeScale);
+        Assert.NotNull(Find("PauseCanvas"));
+        Assert.False(Sound("Soundtrack").isPlaying);
+        More(Cmd("click PauseOptions"));
+        Assert.NotNull(Find("PauseOptionsCanvas"));
+        More(Cmd("key Escape"));
+        Assert.NotNull(Find("PauseCanvas"));
+        More(Cmd("click PauseControls", "button Cancel"));
+        Assert.NotNull(Find("PauseCanvas"));
+        Assert.Equal(0, Time.timeScale);
+
+        More(Cmd("click Resume", "frames 1"));
+        Assert.Equal(1, Time.timeScale);
+        Assert.Null(Find("PauseObject"));
+        Assert.True(Sound("Soundtrack").isPlaying);
+        More(Cmd("button Pause"));
+        Assert.Equal(0, Time.timeScale);
+    }
+
+    [Fact]
+    public void TheInventoryOpensWithIOrYAndAnItemOpensItsPaper()
+    {
+        var folder = Folder();
+        Run(folder, NewGame, Walk("Horizontal", -1, 60), Cmd("button Action", "key I"));
+        Assert.NotNull(Find("InventoryCanvas"));
+        Assert.Equal(0, Time.timeScale);
+        More(Cmd("key I"));
+        Assert.Null(Find("InventoryCanvas"));
+        Assert.Equal(1, Time.timeScale);
+        More(Cmd("button Y", "click item1(Clone)", "frames 1"));
+        Assert.Equal("Page 1 of the diary", Text("PaperText"));
+        Assert.StartsWith("page", Sound("paper1(Clone)").lastOneShot.name);
+        Assert.False(Find("item1(Clone)").GetComponent<Button>().interactable);
+        var log = More(Cmd("click item1(Clone)"));
+        Assert.Contains("not interactable", log);
+        More(Cmd("button Cancel", "frames 1"));
+        Assert.Null(Find("paper1(Clone)"));
+        Assert.True(Find("item1(Clone)").GetComponent<Button>().interactable);
+    }
+
+    [Fact]
+    public void PickedItemsStayInTheInventoryAndOutOfTheMapAfterContinue()
+    {
+        var folder = Folder();
+        Run(folder, NewGame, Walk("Horizontal", -1, 60), Cmd("button Action"));
+        Assert.Equal("{\"itemID\":1,\"picked\":true}", File(folder, "item1.json"));
+        Assert.Null(Find("Item1"));
+        Assert.Equal("SlotPanel", Find("Inventory").GetComponent<InventoryManager>().itens[0].transform.parent.name);
+
+        More(Walk("Horizontal", 1, 160), Walk("Vertical", 1, 60), Cmd("frames 70"));
+        var log = Run(folder, Continue, Cmd("key I"));
+        Assert.DoesNotContain("ERROR", log);
+        Assert.Equal(10, System.IO.Directory.GetFiles(folder, "item*.json").Length);
+        Assert.NotNull(Find("item1(Clone)"));
+        More(Cmd("key I"), Walk("Vertical", 1, 30), Walk("Vertical", -1, 30), Cmd("frames 70"));
+        Assert.NotNull(Find("Corredor Leste(Clone)"));
+        Assert.Null(Find("Item1"));
+        Assert.NotNull(Find("Item2"));
+
+        Run(folder, NewGame);
+        Assert.Equal("{\"itemID\":1,\"picked\":false}", File(folder, "item1.json"));
+        Assert.NotNull(Find("Item1"));
+        Assert.Null(Find("item1(Clone)"));
+    }
+
+    [Fact]
+    public void ObjectiveChangersSwitchTheTextAndTheTrialDoorStandsAtObjectiveTwo()
+    {
+        var folder = Folder();
+        Run(folder, NewGame);
+        Assert.NotNull(Find("Objective0"));
+        More(Walk("Horizontal", 1, 60), Walk("Vertical", -1, 60), Cmd("button Action"));
+        Assert.NotNull(Find("Objective1"));
+        Assert.Null(Find("Objective0"));
+        Assert.Equal("{\"objectiveNumber\":1}", File(folder, "objective.json"));
+
+        More(Walk("Horizontal", 1, 60), Cmd("button Action"));
+        Assert.NotNull(Find("Objective2"));
+        Assert.Equal("{\"objectiveNumber\":2}", File(folder, "objective.json"));
+
+        More(Walk("Vertical", 1, 60), Walk("Horizontal", -1, 20), Walk("Vertical", 1, 60), Cmd("frames 70"));
+        More(Walk("Vertical", 1, 90), Walk("Horizontal", 1, 60), Cmd("key E"));
+        Assert.NotNull(Find("DoorTextBox"));
+        Assert.Equal("The door of the trials opens for those who know the way.", Text("DoorText"));
+        More(Walk("Horizontal", -1, 30));
+        Assert.Null(Find("TrialWall"));
+        Assert.Null(Find("DoorTextBox"));
+
+        Run(folder, NewGame, Walk("Horizontal", 1, 100), Walk("Vertical", 1, 60), Cmd("frames 70"));
+        Assert.NotNull(Find("Salao(Clone)"));
+        Assert.Null(Find("TrialEntranceDoor"));
+    }
+
+    [Fact]
+    public void TheNpcTalksWhenEIsPressedBesideIt()
+    {
+        Run(Folder(), NewGame, Walk("Vertical", 1, 110), Cmd("key E", "frames 80"));
+        Assert.Equal("No one passes the trials without reading the old book.", Text("GuardLine"));
+        Assert.Equal("Guard", Text("GuardName"));
+        Assert.NotNull(Find("NextLineTriangle"));
+        More(Cmd("button Cancel"));
+        Assert.Null(Find("GuardTextBox"));
+
+        More(Cmd("key E", "button Action", "frames 1"));
+        Assert.NotNull(Find("GuardTextBox"));
+        Assert.False(Find("Guard").GetComponent<NPCAnimation>().isMoving);
+        More(Walk("Vertical", -1, 60));
+        Assert.Null(Find("GuardTextBox"));
+    }
+
+    [Fact]
+    public void AnArrowZoneShowsTheBlinkingTriangle()
+    {
+        Run(Folder(), NewGame, Walk("Horizontal", -1, 120), Walk("Vertical", -1, 60));
+        var triangle = Find("WayTriangle");
+        Assert.Equal(new Vector3(485, 4295, 0), triangle.transform.position);
+        Assert.Equal(180, triangle.transform.rotation.eulerAngles.z);
+        bool shown = triangle.GetComponent<SpriteRenderer>().enabled;
+        More(Cmd("frames 30"));
+        Assert.NotEqual(shown, triangle.GetComponent<SpriteRenderer>().enabled);
+        More(Walk("Vertical", 1, 30));
+        Assert.Null(Find("WayTriangle"));
+    }
+
+    [Fact]
+    public void TheFpsCounterDrawsItsLabel()
+    {
+        var log = Run(Folder(), NewGame, Cmd("frames 200", "show"));
+        Assert.Contains("label: 16.7 ms (60 fps)", log);
+    }
 }
