@@ -78,14 +78,14 @@ public static class Host
                     output.WriteLine("Button " + arg + " is not interactable");
                     return;
                 }
-                button.onClick.Invoke();
+                Handle(button.onClick.Invoke);
                 Engine.Step();
                 return;
             case "slide":
                 var slider = GameObject.Find(args[0])?.GetComponent<Slider>();
                 if (slider == null) break;
                 slider.value = Number(args[1]);
-                slider.onValueChanged.Invoke(slider.value);
+                Handle(() => slider.onValueChanged.Invoke(slider.value));
                 Engine.Step();
                 return;
             case "show":
@@ -93,6 +93,13 @@ public static class Host
                 return;
         }
         output.WriteLine("No " + (verb + " " + arg).Trim() + " here");
+    }
+
+    // An exception in a UI handler is logged and play goes on, as in Unity.
+    static void Handle(Action handler)
+    {
+        try { handler(); }
+        catch (Exception e) { Debug.LogError(e); }
     }
 
     static void Show(TextWriter output)
@@ -112,7 +119,7 @@ public static class Host
                 Text t => $" Text \"{t.text}\"",
                 Slider s => $" Slider {s.value}",
                 Button b => b.interactable ? " Button" : " Button(disabled)",
-                AudioSource a => $" Audio {a.clip?.name} {(a.isPlaying ? "playing" : "stopped")} vol {a.volume:0.##}" + (a.lastOneShot ? $" shot {a.lastOneShot.name}" : ""),
+                AudioSource a => $" Audio {a.clip?.name} {(a.isPlaying ? "playing" : "stopped")} vol {a.volume:0.##}" + (a.lastOneShot ? $" shot {a.lastOneShot.name} {a.lastOneShotVolume:0.##}" : ""),
                 SpriteRenderer r => $" Sprite {r.sprite?.name} order {r.sortingOrder}" + (r.enabled ? "" : " hidden"),
                 MeshRenderer m => m.enabled ? " Mesh" : " Mesh hidden",
                 Animator a => $" Animator {a.lastTrigger} " + string.Join(",", a.parameters.Select(p => p.Key + "=" + p.Value)),

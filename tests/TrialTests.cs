@@ -1,0 +1,161 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class TrialTests
+{
+    // From a new game: to Salao, then through the trial gate into the first trial.
+    static readonly string[] ToFirstTrial = Walk("Horizontal", 1, 100).Concat(Walk("Vertical", 1, 60)).Concat(Cmd("frames 70"))
+        .Concat(Walk("Vertical", 1, 30)).Concat(Walk("Horizontal", 1, 120)).Concat(Cmd("frames 70")).ToArray();
+
+    // From the first trial's arrival point: the lever, the altar and the passage into the second trial.
+    static readonly string[] ToSecondTrial = Walk("Vertical", 1, 60).Concat(Cmd("button Action", "button Cancel"))
+        .Concat(Walk("Vertical", 1, 120)).Concat(Cmd("button Action")).Concat(Walk("Vertical", 1, 120)).ToArray();
+
+    static readonly string[] ToThirdChallenge = Walk("Horizontal", 1, 90).Concat(Walk("Horizontal", -1, 60)).Concat(Walk("Horizontal", 1, 150))
+        .Concat(Walk("Horizontal", -1, 180)).Concat(Walk("Vertical", 1, 420)).ToArray();
+
+    static Sprite PlateSprite(string name) => Find(name).GetComponent<SpriteRenderer>().sprite;
+
+    [Fact]
+    public void TheFirstTrialOpensTheWayToTheSecond()
+    {
+        var folder = Folder();
+        Run(folder, NewGame, ToFirstTrial);
+        Assert.NotNull(Find("Primeira Prova(Clone)"));
+        Assert.Equal(new Vector3(1125, 4715, 0), Player);
+        Assert.Contains("\"currentMap\":\"Primeira Prova\"", File(folder, "Save.json"));
+        Assert.NotNull(Find("HintPaper"));
+
+        More(Walk("Vertical", 1, 60), Cmd("button Action"));
+        Assert.Null(Find("Chains"));
+        Assert.Null(Find("Cage"));
+        Assert.Null(Find("Barrier1"));
+        Assert.NotNull(Find("DoorPaper"));
+        More(Cmd("click OpenDoor"));
+        Assert.Null(Find("FirstTrialWall"));
+        Assert.Null(Find("DoorPaper"));
+
+        More(Walk("Vertical", 1, 120), Cmd("button Action"), Walk("Vertical", 1, 120));
+        Assert.NotNull(Find("Segunda Prova(Clone)"));
+        Assert.Null(Find("Primeira Prova(Clone)"));
+    }
+
+    [Fact]
+    public void PaperCanvasesCloseOnCancelAndTheFirstTrialSetsObjectiveThree()
+    {
+        var folder = Folder();
+        Run(folder, NewGame, ToFirstTrial, Walk("Vertical", 1, 60), Cmd("button Action", "button Cancel"));
+        Assert.Null(Find("HintPaper"));
+        Assert.Null(Find("DoorPaper"));
+        Assert.Null(Find("FirstTrialWall"));
+
+        More(Walk("Vertical", -1, 60), Walk("Horizontal", 1, 60));
+        Assert.Equal("{\"objectiveNumber\":0}", File(folder, "objective.json"));
+        System.IO.File.WriteAllText(Path.Combine(folder, "objective.json"), "{\"objectiveNumber\":2}");
+        More(Walk("Horizontal", -1, 30), Walk("Horizontal", 1, 30));
+        Assert.Equal("{\"objectiveNumber\":3}", File(folder, "objective.json"));
+        Assert.NotNull(Find("Objective3"));
+    }
+
+    [Fact]
+    public void ThePlatePuzzlesPressedInTheirOrderOpenTheirDoors()
+    {
+        Run(Folder(), NewGame, ToFirstTrial, ToSecondTrial, Walk("Horizontal", 1, 90));
+        Assert.Equal("plate_up", PlateSprite("LeftPlate5").name);
+        Assert.Equal("plate_up", PlateSprite("LeftPlate4").name);
+        Assert.Equal("plate_down", PlateSprite("LeftPlate3").name);
+        Assert.Equal("sign_green", Find("LeftPlate3").transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Null(Find("LeftDoor"));
+
+        More(Walk("Horizontal", -1, 60), Walk("Horizontal", 1, 150));
+        Assert.NotNull(Find("LeftDoor"));
+        Assert.Equal("rock", Find("LeftDoor").GetComponent<AudioSource>().lastOneShot.name);
+        Assert.All(Enumerable.Range(0, 6), i => Assert.Equal("sign_green", Find("LeftPlate" + i).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name));
+
+        More(Walk("Horizontal", -1, 180), Walk("Vertical", 1, 220));
+        Assert.NotNull(Find("RightDoor"));
+        Assert.Null(Find("Barrier2"));
+        Assert.Equal("rock", Find("RightDoor").GetComponent<AudioSource>().lastOneShot.name);
+        More(Walk("Vertical", 1, 120));
+        Assert.NotNull(Find("Terceiro Desafio(Clone)"));
+    }
+
+    [Fact]
+    public void TheShelfSlidesOnActionAndStaysMovedAfterContinue()
+    {
+        var folder = Folder();
+        Run(folder, NewGame, ToFirstTrial, ToSecondTrial, Walk("Horizontal", -1, 60), Cmd("button Action", "frames 240"));
+        Assert.True(Find("Shelf").transform.localPosition.x > 72215);
+        Assert.Equal("shelf", Find("ShelfSwitch").GetComponent<AudioSource>().lastOneShot.name);
+        Assert.Contains("\"hasMoved\":true", File(folder, "Item01pos.json"));
+
+        Run(folder, Continue, ToSecondTrial, Cmd("frames 2"));
+        Assert.Equal(72215, Find("Shelf").transform.localPosition.x);
+    }
+
+    [Fact]
+    public void TheThirdChallengeChainEndsWithTheDoorShown()
+    {
+        Run(Folder(), NewGame, ToFirstTrial, ToSecondTrial, ToThirdChallenge);
+        Assert.NotNull(Find("initialStatue"));
+        for (int i = 0; i < 12; i++)
+        {
+            More(Cmd("button Action"));
+            Assert.Null(Find("ThirdDoor"));
+        }
+        Assert.NotNull(Find("arvoreMorta") ?? Find("terrinhaFinal") ?? Find("well"));
+        More(Cmd("button Action"));
+        Assert.NotNull(Find("ThirdDoor"));
+        Assert.Null(Find("well"));
+        Assert.Null(Find("vasoVazio"));
+    }
+
+    [Fact]
+    public void TheFinalWarpStopsThePlayerSavesAndShowsTheFinalText()
+    {
+        var folder = Folder();
+        Run(folder, NewGame, ToFirstTrial, ToSecondTrial, ToThirdChallenge, Walk("Vertical", 1, 115), Cmd("frames 70"));
+        Assert.NotNull(Find("Final(Clone)"));
+        Assert.Null(Find("Terceiro Desafio(Clone)"));
+        Assert.Equal(new Vector3(1125, 5705, 0), Player);
+        Assert.False(Find("Player(Clone)").GetComponent<PlayerMovement>().enabled);
+        Assert.Contains("\"posX\":1125,\"posY\":5705,\"currentMap\":\"Final\"", File(folder, "Save.json"));
+        Assert.Equal("You found the way out. The end.", Text("FinalTextLine"));
+
+        More(Walk("Vertical", 1, 30));
+        Assert.Equal(new Vector3(1125, 5705, 0), Player);
+        More(Cmd("click ReturnToMenu"));
+        Assert.Equal("Menu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void TiledTilesShowInTheirSliceAndTakeTheirInitialOpacity()
+    {
+        Run(Folder(), NewGame);
+        Assert.Equal(0.5f, Find("ShadowLayer").GetComponent<MeshRenderer>().material.GetColor("_Color").a);
+        var frames = Enumerable.Range(0, 3).Select(i => Find("WaterFrame" + i).GetComponent<MeshRenderer>()).ToArray();
+        int shown = System.Array.FindIndex(frames, f => f.enabled);
+        for (int step = 0; step < 3; step++)
+        {
+            More(Cmd("frames 30"));
+            Assert.Single(frames, f => f.enabled);
+            Assert.True(frames[(shown + 1) % 3].enabled);
+            shown = (shown + 1) % 3;
+        }
+    }
+
+    [Fact]
+    public void AnImportMarkerLeftInASceneLogsAnError()
+    {
+        Engine.Reset();
+        var output = new StringWriter();
+        Debug.output = output;
+        Engine.AddScene("Imported", () => new GameObject("castle").AddComponent<Tiled2Unity.ImportBehaviour>().ImportName = "castle.tmx");
+        Engine.LoadScene("Imported");
+        Engine.Step();
+        Assert.Contains("ERROR: ImportBehaviour castle.tmx left in scene after importing. Check if import was successful and remove this object from scene castle", output.ToString());
+    }
+}
