@@ -94,6 +94,9 @@ public class GameTests
         Assert.Equal("mountain", Sound("Soundtrack").clip.name);
         Assert.True(Sound("Soundtrack").isPlaying);
         Assert.Contains("\"currentSoundTrack\":2", File(folder, "AudioConfig.json"));
+        More(Walk("Horizontal", -1, 30));
+        Assert.Equal("castle", Sound("Soundtrack").clip.name);
+        More(Walk("Horizontal", 1, 30));
 
         More(Walk("Horizontal", -1, 60), Walk("Vertical", -1, 50));
         Assert.Equal("door_open", Sound("CellarDoor").lastOneShot.name);
@@ -121,8 +124,9 @@ public class GameTests
         Assert.Equal(1, Time.timeScale);
         Assert.Null(Find("PauseObject"));
         Assert.True(Sound("Soundtrack").isPlaying);
-        More(Cmd("button Pause"));
+        More(Cmd("button Pause", "key I"));
         Assert.Equal(0, Time.timeScale);
+        Assert.Null(Find("InventoryCanvas"));
     }
 
     [Fact]
@@ -132,6 +136,8 @@ public class GameTests
         Run(folder, NewGame, Walk("Horizontal", -1, 60), Cmd("button Action", "key I"));
         Assert.NotNull(Find("InventoryCanvas"));
         Assert.Equal(0, Time.timeScale);
+        More(Cmd("key Escape"));
+        Assert.Null(Find("PauseObject"));
         More(Cmd("key I"));
         Assert.Null(Find("InventoryCanvas"));
         Assert.Equal(1, Time.timeScale);
@@ -154,16 +160,19 @@ public class GameTests
         Assert.Equal("{\"itemID\":1,\"picked\":true}", File(folder, "item1.json"));
         Assert.Null(Find("Item1"));
         Assert.Equal("SlotPanel", Find("Inventory").GetComponent<InventoryManager>().itens[0].transform.parent.name);
+        More(Walk("Vertical", -1, 60), Cmd("button Action"), Walk("Vertical", 1, 60));
+        Assert.Equal("item2(Clone)", Find("Inventory").GetComponent<InventoryManager>().itens[1].name);
 
         More(Walk("Horizontal", 1, 160), Walk("Vertical", 1, 60), Cmd("frames 70"));
         var log = Run(folder, Continue, Cmd("key I"));
         Assert.DoesNotContain("ERROR", log);
         Assert.Equal(10, System.IO.Directory.GetFiles(folder, "item*.json").Length);
         Assert.NotNull(Find("item1(Clone)"));
+        Assert.NotNull(Find("item2(Clone)"));
         More(Cmd("key I"), Walk("Vertical", 1, 30), Walk("Vertical", -1, 30), Cmd("frames 70"));
         Assert.NotNull(Find("Corredor Leste(Clone)"));
         Assert.Null(Find("Item1"));
-        Assert.NotNull(Find("Item2"));
+        Assert.Null(Find("Item2"));
 
         Run(folder, NewGame);
         Assert.Equal("{\"itemID\":1,\"picked\":false}", File(folder, "item1.json"));
@@ -182,7 +191,11 @@ public class GameTests
         Assert.Null(Find("Objective0"));
         Assert.Equal("{\"objectiveNumber\":1}", File(folder, "objective.json"));
 
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "objective.json"), "{\"objectiveNumber\":3}");
         More(Walk("Horizontal", 1, 60), Cmd("button Action"));
+        Assert.Equal("{\"objectiveNumber\":3}", File(folder, "objective.json"));
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "objective.json"), "{\"objectiveNumber\":1}");
+        More(Cmd("button Action"));
         Assert.NotNull(Find("Objective2"));
         Assert.Equal("{\"objectiveNumber\":2}", File(folder, "objective.json"));
 

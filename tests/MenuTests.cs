@@ -86,6 +86,8 @@ public class MenuTests
         Assert.NotNull(Find("Corredor Leste(Clone)"));
         Assert.Equal(new Vector3(605, 4415, 0), Player);
         Assert.NotNull(Find("InitialText(Clone)"));
+        More(Cmd("button Cancel"));
+        Assert.Null(Find("InitialText(Clone)"));
         for (int i = 1; i <= 10; i++) Assert.Equal($"{{\"itemID\":{i},\"picked\":false}}", File(folder, $"item{i}.json"));
     }
 }
