@@ -72,6 +72,18 @@ public class GameTests
     }
 
     [Fact]
+    public void TheCellarStairsMoveThePlayerWithinTheMapBehindTheFade()
+    {
+        Run(Folder(), NewGame, Walk("Vertical", -1, 112), Cmd("frames 20"));
+        Assert.Equal("FadeOut", Find("Fader").GetComponent<Animator>().lastTrigger);
+        Assert.Equal(new Vector3(605, 4303, 0), Player);
+        More(Cmd("frames 20"));
+        Assert.Equal(new Vector3(605, 4175, 0), Player);
+        Assert.Equal("FadeIn", Find("Fader").GetComponent<Animator>().lastTrigger);
+        Assert.NotNull(Find("Corredor Leste(Clone)"));
+    }
+
+    [Fact]
     public void AWarpCrossedTheOtherWayDoesNothing()
     {
         var folder = Folder();
