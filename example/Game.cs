@@ -100,9 +100,8 @@ public static partial class World
             p.controlsCanvas = pauseControls;
             p.inventoryCanvas = inventoryCanvas;
         });
-        var hud = Obj("AlternativeButtons");
-        var alternative = Add<AlternativeButtons>(hud, a => { a.inventoryCanvas = inventoryCanvas; a.pauseCanvas = pauseObject; });
-        Btn(hud, "BagButton", "inventory", g => alternative.Activator);
+        var alternative = Add<AlternativeButtons>(Obj("AlternativeButtons"), a => { a.inventoryCanvas = inventoryCanvas; a.pauseCanvas = pauseObject; });
+        Btn(pauseCanvas, "BagButton", "inventory", g => alternative.Activator);
         Btn(inventoryCanvas, "CloseInventory", "close", g => alternative.DeActivator);
 
         var objectives = Obj("ObjectiveCanvas");

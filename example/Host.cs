@@ -121,7 +121,7 @@ public static class Host
                 Button b => b.interactable ? " Button" : " Button(disabled)",
                 AudioSource a => $" Audio {a.clip?.name} {(a.isPlaying ? "playing" : "stopped")} vol {a.volume:0.##}" + (a.lastOneShot ? $" shot {a.lastOneShot.name} {a.lastOneShotVolume:0.##}" : ""),
                 SpriteRenderer r => $" Sprite {r.sprite?.name} order {r.sortingOrder}" + (r.enabled ? "" : " hidden"),
-                MeshRenderer m => m.enabled ? " Mesh" : " Mesh hidden",
+                MeshRenderer m => (m.enabled ? " Mesh" : " Mesh hidden") + (m.material.HasProperty("_Color") ? $" alpha {m.material.GetColor("_Color").a:0.##}" : ""),
                 Animator a => $" Animator {a.lastTrigger} " + string.Join(",", a.parameters.Select(p => p.Key + "=" + p.Value)),
                 _ => ""
             };

@@ -30,6 +30,7 @@ public class AudioVolumeController : MonoBehaviour
 
     public void ChangeVolume(){
         sauce.volume = musicSlider.value;
+        av = JsonUtility.FromJson<AudioVolume>(sm.LoadJsonAsExternalResource("AudioConfig.json"));
         av.soundtrackVolume = musicSlider.value;
         string audioString = JsonUtility.ToJson(av);
         sm.WriteJsonToExternalResource("AudioConfig.json", audioString);

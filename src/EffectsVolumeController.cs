@@ -20,6 +20,7 @@ public class EffectsVolumeController : MonoBehaviour
     }
 
     public void ChangeEffectsVolume(){
+        av = JsonUtility.FromJson<AudioVolume>(sm.LoadJsonAsExternalResource("AudioConfig.json"));
         av.effectsVolume = mySlider.value;
         string audioString = JsonUtility.ToJson(av);
         sm.WriteJsonToExternalResource("AudioConfig.json", audioString);

@@ -13,7 +13,7 @@ public class MenuController : MonoBehaviour
 
     void Awake(){
         front = transform.GetChild(1).gameObject;
-        back = null;
+        back = front;
     }
 
     public void CanvasChanger(){

@@ -62,6 +62,7 @@ public class SoundtrackManager : MonoBehaviour
             sauce.clip = PlayMusic(MusicChange.numberToChange, villageMusic, castleMusic, mountainMusic, caveMusic, chantryMusic);
             saveNow = true;
             //salva o processo atual em arquivo
+            av = JsonUtility.FromJson<AudioVolume>(sm.LoadJsonAsExternalResource("AudioConfig.json"));
             av.currentSoundTrack = MusicChange.numberToChange;
 
             string content = JsonUtility.ToJson(av); //gera o json

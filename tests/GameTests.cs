@@ -102,10 +102,10 @@ public class GameTests
         Run(folder, NewGame);
         Assert.Equal("castle", Sound("Soundtrack").clip.name);
         Assert.True(Sound("Soundtrack").isPlaying);
-        More(Walk("Horizontal", 1, 60));
+        More(Cmd("key Escape", "click PauseOptions", "slide MusicSlider 0.3", "key Escape", "click Resume"), Walk("Horizontal", 1, 60));
         Assert.Equal("mountain", Sound("Soundtrack").clip.name);
         Assert.True(Sound("Soundtrack").isPlaying);
-        Assert.Contains("\"currentSoundTrack\":2", File(folder, "AudioConfig.json"));
+        Assert.Equal("{\"soundtrackVolume\":0.3,\"effectsVolume\":0.7,\"currentSoundTrack\":2}", File(folder, "AudioConfig.json"));
         More(Walk("Horizontal", -1, 30));
         Assert.Equal("castle", Sound("Soundtrack").clip.name);
         More(Walk("Horizontal", 1, 30));
@@ -131,11 +131,20 @@ public class GameTests
         More(Cmd("click PauseControls", "button Cancel"));
         Assert.NotNull(Find("PauseCanvas"));
         Assert.Equal(0, Time.timeScale);
+        More(Cmd("click BagButton"));
+        Assert.NotNull(Find("InventoryCanvas"));
+        More(Cmd("click CloseInventory"));
+        Assert.Null(Find("InventoryCanvas"));
+        Assert.NotNull(Find("PauseCanvas"));
+        Assert.Equal(0, Time.timeScale);
 
         More(Cmd("click Resume", "frames 1"));
         Assert.Equal(1, Time.timeScale);
         Assert.Null(Find("PauseObject"));
+        Assert.Null(Find("BagButton"));
         Assert.True(Sound("Soundtrack").isPlaying);
+        More(Walk("Horizontal", 1, 10));
+        Assert.Equal(new Vector3(615, 4415, 0), Player);
         More(Cmd("button Pause", "key I"));
         Assert.Equal(0, Time.timeScale);
         Assert.Null(Find("InventoryCanvas"));

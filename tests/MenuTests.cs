@@ -49,11 +49,17 @@ public class MenuTests
         Assert.NotNull(Find("JoystickPage"));
         Assert.Null(Find("KeyboardPage"));
 
+        var log = Run(folder, ToMenu, Cmd("click Options", "click Controls", "button Cancel"));
+        Assert.NotNull(Find("OptionsCanvas"));
+        More(Cmd("click Controls"));
+        Assert.NotNull(Find("NextPage"));
+        Assert.DoesNotContain("ERROR", log);
+
         Run(folder, ToMenu, Cmd("click Options", "click About", "key Escape", "key Escape"));
         Assert.NotNull(Find("MainCanvas"));
         Assert.Null(Find("LoadingPanel"));
 
-        var log = Run(folder, ToMenu, Cmd("click Exit", "show"));
+        log = Run(folder, ToMenu, Cmd("click Exit", "show"));
         Assert.DoesNotContain("scene Menu", log);
     }
 
@@ -64,14 +70,14 @@ public class MenuTests
         Run(folder, ToMenu);
         Assert.Equal("{\"soundtrackVolume\":0.5,\"effectsVolume\":0.7,\"currentSoundTrack\":0}", File(folder, "AudioConfig.json"));
 
-        Run(folder, ToMenu, Cmd("click Options", "click Settings", "slide MusicSlider 0.2"));
+        Run(folder, ToMenu, Cmd("click Options", "click Settings", "slide MusicSlider 0.2", "slide EffectsSlider 0.4"));
         Assert.Equal(0.2f, Find("MenuMusic").GetComponent<AudioSource>().volume);
-        Assert.Contains("\"soundtrackVolume\":0.2", File(folder, "AudioConfig.json"));
+        Assert.Equal("{\"soundtrackVolume\":0.2,\"effectsVolume\":0.4,\"currentSoundTrack\":0}", File(folder, "AudioConfig.json"));
 
-        Run(folder, ToMenu, Cmd("click Options", "click Settings", "slide EffectsSlider 0.4"));
+        Run(folder, ToMenu, Cmd("click Options", "click Settings"));
         Assert.Equal(0.2f, Find("MenuMusic").GetComponent<AudioSource>().volume);
         Assert.Equal(0.2f, Find("MusicSlider").GetComponent<UnityEngine.UI.Slider>().value);
-        Assert.Contains("\"effectsVolume\":0.4", File(folder, "AudioConfig.json"));
+        Assert.Equal(0.4f, Find("EffectsSlider").GetComponent<UnityEngine.UI.Slider>().value);
     }
 
     [Fact]

@@ -53,7 +53,12 @@ namespace UnityEngine.UI
 
     public class Slider : MonoBehaviour
     {
-        public float value;
+        float current;
+        public float minValue, maxValue = 1;
+
+        // Kept between minValue and maxValue, as in Unity.
+        public float value { get => current; set => current = System.Math.Clamp(value, minValue, maxValue); }
+
         public UnityEvent<float> onValueChanged = new UnityEvent<float>();
     }
 }
