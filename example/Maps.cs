@@ -1,7 +1,8 @@
 // The host's world, continued: the map prefabs in Resources/Maps and the warpers of Map_01. Maps are
 // laid out in world coordinates around the start point (605, 4415); the player walks 60 units a
 // second. The warpers that save stand in the scene, not in a map, so that the map they destroy
-// does not stop their coroutine before it saves.
+// does not stop their coroutine before it saves. Solid boxes (walls, and the objects that the
+// scripts hide to open a way) stop the player; each map's way on leads only through its gates.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,6 +14,14 @@ public static partial class World
         Box(go, width, height);
         return go;
     }
+
+    static GameObject Solid(GameObject go, float width, float height)
+    {
+        Box(go, width, height, false);
+        return go;
+    }
+
+    static GameObject Wall(GameObject map, float x, float y, float width, float height) => Solid(Obj("Wall", map, x, y), width, height);
 
     static GameObject Symbol(GameObject parent) => Sprited(parent.name + "Symbol", parent, "action_symbol", false);
 
@@ -50,6 +59,8 @@ public static partial class World
             w.posY = 4715;
             w.checkpointCanvas = checkpointCanvas;
         });
+        // FinalGate stands in a pocket of Terceiro Desafio whose one way in is where ThirdDoor
+        // appears; nothing closes that way before the door is shown, so it is left open.
         Add<FinalWarper>(Trigger("FinalGate", warpers, 1125, 5555, 40, 10), w =>
         {
             w.direction = 3;
@@ -65,16 +76,20 @@ public static partial class World
     static void Maps()
     {
         Map("Corredor Leste", CorredorLeste);
+        // TrialGate stands in a pocket whose one way in is TrialWall, with the door's trigger before it.
         Map("Salao", m =>
         {
-            var door = Trigger("TrialEntranceDoor", m, 765, 4745, 30, 30);
+            Wall(m, 825, 4720, 70, 10);
+            Wall(m, 825, 4650, 70, 10);
+            Wall(m, 860, 4685, 10, 80);
+            var door = Trigger("TrialEntranceDoor", m, 765, 4685, 30, 30);
             var box = Obj("DoorTextBox", door, active: false);
             Line(box, "DoorText", "door_text");
             var entrance = Add<TrialEntranceDoor>(door, d =>
             {
                 d.textBox = box;
                 d.buttonSprite = Symbol(door);
-                d.wall = Sprited("TrialWall", m, "wall", x: 765, y: 4805);
+                d.wall = Solid(Sprited("TrialWall", m, "wall", x: 785, y: 4685), 10, 80);
             });
             OnAction(door, entrance.TextBoxOpener);
         });
@@ -151,7 +166,11 @@ public static partial class World
         Add<PaperCanvasController>(hint);
         Add<FirstTrialObjectiveChanger>(Trigger("TrialStart", m, 1185, 4715), o => o.ObjectiveNumber = 3);
         var trialDoor = Sprited("TrialDoor", m, "door", false, 1125, 4835);
-        var wall = Sprited("FirstTrialWall", m, "wall", x: 1125, y: 4865);
+        // The altar's room: Chains, Barrier1 and Cage close it below, FirstTrialWall within.
+        Wall(m, 1075, 4895, 10, 190);
+        Wall(m, 1175, 4895, 10, 190);
+        Wall(m, 1125, 4985, 110, 10);
+        var wall = Solid(Sprited("FirstTrialWall", m, "wall", x: 1125, y: 4865), 90, 10);
         var paper = Obj("DoorPaper", trialDoor);
         Line(paper, "DoorPaperText", "trial1_door");
         Add<NewTextCanvasManager>(paper, n => n.wall = wall);
@@ -160,9 +179,9 @@ public static partial class World
         Add<ObjectDeactivator>(lever, o =>
         {
             o.symbol = Symbol(lever);
-            o.objectToDeactivate = Sprited("Chains", m, "chains", x: 1095, y: 4775);
-            o.cage = Sprited("Cage", m, "cage", x: 1155, y: 4775);
-            o.barrier = Sprited("Barrier1", m, "barrier", x: 1125, y: 4805);
+            o.objectToDeactivate = Solid(Sprited("Chains", m, "chains", x: 1095, y: 4805), 30, 10);
+            o.cage = Solid(Sprited("Cage", m, "cage", x: 1155, y: 4805), 30, 10);
+            o.barrier = Solid(Sprited("Barrier1", m, "barrier", x: 1125, y: 4805), 30, 10);
             o.door = trialDoor;
         });
         var passage = Obj("SecondTrialPassage", m, active: false);
@@ -170,8 +189,10 @@ public static partial class World
         Add<SecondTrialStartingTriggers>(Trigger("Altar", m, 1125, 4895), s => s.door = passage);
     }
 
-    // Left plates stand in a row from x 1305 (plate 0) to 1155 (plate 5); right plates in a column
-    // from y 5075 upwards, in the order they are pressed: 0, 5, 3, 1, 4, 2.
+    // Left plates stand in a row from x 1305 (plate 0) to 1155 (plate 5). Right plates stand in two
+    // columns (x 1105 and 1145) of three rows from y 5075 up, pressed in a zigzag in their order 0, 5,
+    // 3, 1, 4, 2, so that no straight line presses them in turn. The spawner to Terceiro Desafio
+    // stands in a pocket whose one way in is Barrier2.
     static void SecondTrial(GameObject m)
     {
         Sprite pressed = Sprite("plate_down"), unpressed = Sprite("plate_up"), red = Sprite("sign_red"), green = Sprite("sign_green");
@@ -181,7 +202,10 @@ public static partial class World
         Add<FrontDoorManager>(leftDoor, d => d.rockSound = rock);
         var rightDoor = Sprited("RightDoor", m, "door", false, 1125, 5255);
         Audio(rightDoor);
-        var barrier = Sprited("Barrier2", m, "barrier", x: 1125, y: 5285);
+        var barrier = Solid(Sprited("Barrier2", m, "barrier", x: 1125, y: 5285), 40, 10);
+        Wall(m, 1100, 5325, 10, 90);
+        Wall(m, 1150, 5325, 10, 90);
+        Wall(m, 1125, 5370, 60, 10);
         Add<BackDoorManager>(rightDoor, d => { d.rockSound = rock; d.barrier = barrier; });
         Add<MapSpawner>(Trigger("ThirdChallengeSpawner", rightDoor, 0, 90, 40, 10), s => { s.mapName = "Terceiro Desafio"; s.previousMap = "Segunda Prova(Clone)"; });
 
@@ -190,8 +214,9 @@ public static partial class World
         int[] rightOrder = { 0, 5, 3, 1, 4, 2 };
         for (int i = 0; i < 6; i++)
         {
+            int turn = System.Array.IndexOf(rightOrder, i);
             left.Add(Plate<SecondTrialLeftButton>("LeftPlate" + i, m, 1305 - 30 * i, 5015, unpressed, red));
-            right.Add(Plate<SecondTrialRightButton>("RightPlate" + i, m, 1125, 5075 + 30 * System.Array.IndexOf(rightOrder, i), unpressed, red));
+            right.Add(Plate<SecondTrialRightButton>("RightPlate" + i, m, turn % 4 == 0 || turn % 4 == 3 ? 1105 : 1145, 5075 + 40 * (turn / 2), unpressed, red));
         }
         foreach (var b in left) { b.pressedButton = pressed; b.unpressedButton = unpressed; b.buttonPressedSound = down; b.buttonUnpressedSound = up; }
         foreach (var b in right) { b.pressedButton = pressed; b.unpressedButton = unpressed; b.buttonPressedSound = down; b.buttonUnpressedSound = up; }
@@ -216,14 +241,18 @@ public static partial class World
         return Add<T>(plate);
     }
 
-    // Every step of the third challenge stands on one spot, (1125, 5435): each Action there moves
-    // the chain on by one step.
+    // Each step of the third challenge stands on a spot of its own, in a grid of five columns from x
+    // 1045 and three rows from y 5395, 40 apart; a prop stands on its trigger's spot. The steps are
+    // taken along the rows: initialStatue (1125, 5395), earth and fountain to its left, then the
+    // middle row from vasoVazioTrigger (1045, 5435) to lilDragon (1205, 5435) with angel below it, then
+    // the top row back from arvoreVivaTrigger (1205, 5475) to terrinhaTrigger, and well at (1165, 5395).
+    // ThirdDoor shows at (1125, 5495), the way to FinalGate.
     static void ThirdChallenge(GameObject m)
     {
-        GameObject Step(string name, GameObject parent, bool active)
+        GameObject Step(string name, GameObject parent, bool active, int column, int row)
         {
             var go = Trigger(name, parent, 0, 0, 30, 30, active);
-            go.transform.position = new Vector3(1125, 5435, 0);
+            go.transform.position = new Vector3(1045 + 40 * column, 5395 + 40 * row, 0);
             Audio(go);
             Symbol(go);
             var text = Obj(name + "Text", go, active: false);
@@ -234,33 +263,37 @@ public static partial class World
                 OnAction(go, Add<ThirdChallengeObject>(go, o => { o.buttonSprite = go.transform.GetChild(0).gameObject; o.textBox = text; o.clip = Clip("chime"); }).TextBoxOpener);
             return go;
         }
-        GameObject Prop(string name, bool active, string trigger)
+        GameObject Prop(string name, bool active, string trigger, int column, int row)
         {
-            var go = Sprited(name, m, name, active, 1125, 5465);
-            if (trigger != null) Step(trigger, go, true);
+            var go = Sprited(name, m, name, active, 1045 + 40 * column, 5395 + 40 * row);
+            if (trigger != null) Step(trigger, go, true, column, row);
             return go;
         }
+        // FinalGate's pocket, open below where ThirdDoor shows.
+        Wall(m, 1100, 5545, 10, 100);
+        Wall(m, 1150, 5545, 10, 100);
+        Wall(m, 1125, 5600, 60, 10);
         var manager = Obj("ThirdChallenge", m);
         Audio(manager);
         Add<ThirdChallengeManager>(manager, t =>
         {
-            t.initialStatue = Step("initialStatue", m, true);
-            t.earth = Step("earth", m, false);
-            t.fountain = Step("fountain", m, false);
-            t.lilDragon = Step("lilDragon", m, false);
-            t.angel = Step("angel", m, false);
-            t.well = Step("well", m, false);
-            t.bigDragon = Step("bigDragon", m, false);
-            t.relogio = Step("relogio", m, false);
-            t.relogio2 = Step("relogio2", m, false);
-            t.vasoVazio = Prop("vasoVazio", true, null);
-            t.vasoCrescido = Prop("vasoCrescido", false, "vasoCrescidoTrigger");
-            t.barril = Prop("barril", false, "barrilTrigger");
-            t.arvoreViva = Prop("arvoreViva", false, "arvoreVivaTrigger");
-            t.arvoreMorta = Prop("arvoreMorta", false, "arvoreMortaTrigger");
-            t.terrinhaFinal = Prop("terrinhaFinal", false, "terrinhaTrigger");
+            t.initialStatue = Step("initialStatue", m, true, 2, 0);
+            t.earth = Step("earth", m, false, 1, 0);
+            t.fountain = Step("fountain", m, false, 0, 0);
+            t.lilDragon = Step("lilDragon", m, false, 4, 1);
+            t.angel = Step("angel", m, false, 4, 0);
+            t.well = Step("well", m, false, 3, 0);
+            t.bigDragon = Step("bigDragon", m, false, 1, 2);
+            t.relogio = Step("relogio", m, false, 2, 1);
+            t.relogio2 = Step("relogio2", m, false, 3, 2);
+            t.vasoVazio = Prop("vasoVazio", true, null, 0, 1);
+            t.vasoCrescido = Prop("vasoCrescido", false, "vasoCrescidoTrigger", 1, 1);
+            t.barril = Prop("barril", false, "barrilTrigger", 3, 1);
+            t.arvoreViva = Prop("arvoreViva", false, "arvoreVivaTrigger", 4, 2);
+            t.arvoreMorta = Prop("arvoreMorta", false, "arvoreMortaTrigger", 2, 2);
+            t.terrinhaFinal = Prop("terrinhaFinal", false, "terrinhaTrigger", 0, 2);
             t.door = Sprited("ThirdDoor", m, "door", false, 1125, 5495);
-            t.vasoVazioTrigger = Step("vasoVazioTrigger", m, false);
+            t.vasoVazioTrigger = Step("vasoVazioTrigger", m, false, 0, 1);
             t.vasoCrescidoTrigger = t.vasoCrescido.transform.GetChild(0).gameObject;
             t.barrilTrigger = t.barril.transform.GetChild(0).gameObject;
             t.arvoreVivaTrigger = t.arvoreViva.transform.GetChild(0).gameObject;

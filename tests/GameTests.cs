@@ -221,7 +221,7 @@ public class GameTests
         Assert.Equal("{\"objectiveNumber\":2}", File(folder, "objective.json"));
 
         More(Walk("Vertical", 1, 60), Walk("Horizontal", -1, 20), Walk("Vertical", 1, 60), Cmd("frames 70"));
-        More(Walk("Vertical", 1, 90), Walk("Horizontal", 1, 60), Cmd("key E"));
+        More(Walk("Vertical", 1, 30), Walk("Horizontal", 1, 60), Cmd("key E"));
         Assert.NotNull(Find("DoorTextBox"));
         Assert.Equal("The door of the trials opens for those who know the way.", Text("DoorText"));
         More(Walk("Horizontal", -1, 30));

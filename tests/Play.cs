@@ -29,6 +29,8 @@ static class Play
 
     public static string[] Cmd(params string[] commands) => commands;
 
+    public static string[] Path(params string[][] parts) => parts.SelectMany(p => p).ToArray();
+
     // Walks along one axis for the given number of frames, then stops.
     public static string[] Walk(string axis, int value, int frames) => new[] { $"axis {axis} {value}", $"frames {frames - 1}", $"axis {axis} 0" };
 
@@ -38,5 +40,5 @@ static class Play
 
     public static Vector3 Player => Find("Player(Clone)").transform.position;
 
-    public static string File(string folder, string name) => System.IO.File.ReadAllText(Path.Combine(folder, name));
+    public static string File(string folder, string name) => System.IO.File.ReadAllText(System.IO.Path.Combine(folder, name));
 }

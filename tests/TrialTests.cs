@@ -6,18 +6,50 @@ using static Play;
 
 public class TrialTests
 {
-    // From a new game: to Salao, then through the trial gate into the first trial.
-    static readonly string[] ToFirstTrial = Walk("Horizontal", 1, 100).Concat(Walk("Vertical", 1, 60)).Concat(Cmd("frames 70"))
-        .Concat(Walk("Vertical", 1, 30)).Concat(Walk("Horizontal", 1, 120)).Concat(Cmd("frames 70")).ToArray();
+    // From a new game: up through the warper into Salao, to (705, 4685).
+    static readonly string[] ToSalao = Path(Walk("Horizontal", 1, 100), Walk("Vertical", 1, 60), Cmd("frames 70"), Walk("Vertical", 1, 30));
+
+    // From there: right at TrialWall and the trial gate behind it.
+    static readonly string[] AtTheGate = Path(Walk("Horizontal", 1, 120), Cmd("frames 70"));
+
+    // From a new game: the book sets objective 2; in Salao, in and out of the door's trigger hides
+    // TrialWall; then through the trial gate into the first trial.
+    static readonly string[] ToFirstTrial = Path(Walk("Horizontal", 1, 120), Walk("Vertical", -1, 60), Cmd("button Action"), Walk("Vertical", 1, 60),
+        Walk("Horizontal", -1, 120), ToSalao, Walk("Horizontal", 1, 60), Walk("Horizontal", -1, 60), AtTheGate);
 
     // From the first trial's arrival point: the lever, the altar and the passage into the second trial.
     static readonly string[] ToSecondTrial = Walk("Vertical", 1, 60).Concat(Cmd("button Action", "button Cancel"))
         .Concat(Walk("Vertical", 1, 120)).Concat(Cmd("button Action")).Concat(Walk("Vertical", 1, 120)).ToArray();
 
-    static readonly string[] ToThirdChallenge = Walk("Horizontal", 1, 90).Concat(Walk("Horizontal", -1, 60)).Concat(Walk("Horizontal", 1, 150))
-        .Concat(Walk("Horizontal", -1, 180)).Concat(Walk("Vertical", 1, 420)).ToArray();
+    // From the right plates' first: the zigzag over the other five in their order.
+    static readonly string[] Zigzag = Path(Walk("Horizontal", 1, 40), Walk("Vertical", 1, 40), Walk("Horizontal", -1, 40), Walk("Vertical", 1, 40), Walk("Horizontal", 1, 40));
+
+    // From the second trial's arrival: both plate puzzles, then up past Barrier2 to initialStatue.
+    static readonly string[] ToThirdChallenge = Path(Walk("Horizontal", 1, 90), Walk("Horizontal", -1, 60), Walk("Horizontal", 1, 150),
+        Walk("Horizontal", -1, 200), Walk("Vertical", 1, 60), Zigzag, Walk("Horizontal", -1, 20), Walk("Vertical", 1, 240));
+
+    // From initialStatue: the walk to each step of the chain in its turn, each taken with Action.
+    static readonly string[][] ThirdSteps =
+    {
+        Cmd(), Walk("Horizontal", -1, 40), Walk("Horizontal", -1, 40), Walk("Vertical", 1, 40), Walk("Horizontal", 1, 40), Walk("Horizontal", 1, 40),
+        Walk("Horizontal", 1, 40), Walk("Horizontal", 1, 40), Walk("Vertical", 1, 40), Walk("Horizontal", -1, 40), Walk("Horizontal", -1, 40),
+        Walk("Horizontal", -1, 40), Walk("Horizontal", -1, 40), Path(Walk("Horizontal", 1, 120), Walk("Vertical", -1, 80))
+    };
 
     static Sprite PlateSprite(string name) => Find(name).GetComponent<SpriteRenderer>().sprite;
+
+    [Fact]
+    public void TrialWallKeepsTheTrialsClosedUntilObjectiveTwo()
+    {
+        Run(Folder(), NewGame, ToSalao, AtTheGate);
+        Assert.NotNull(Find("Salao(Clone)"));
+        Assert.Null(Find("Primeira Prova(Clone)"));
+        Assert.Equal(new Vector3(775, 4685, 0), Player);
+
+        Run(Folder(), NewGame, ToFirstTrial);
+        Assert.NotNull(Find("Primeira Prova(Clone)"));
+        Assert.Null(Find("Salao(Clone)"));
+    }
 
     [Fact]
     public void TheFirstTrialOpensTheWayToTheSecond()
@@ -29,7 +61,9 @@ public class TrialTests
         Assert.Contains("\"currentMap\":\"Primeira Prova\"", File(folder, "Save.json"));
         Assert.NotNull(Find("HintPaper"));
 
-        More(Walk("Vertical", 1, 60), Cmd("button Action"));
+        More(Walk("Vertical", 1, 120));
+        Assert.Equal(new Vector3(1125, 4795, 0), Player);
+        More(Walk("Vertical", -1, 20), Cmd("button Action"));
         Assert.Null(Find("Chains"));
         Assert.Null(Find("Cage"));
         Assert.Null(Find("Barrier1"));
@@ -53,11 +87,11 @@ public class TrialTests
         Assert.Null(Find("FirstTrialWall"));
 
         More(Walk("Vertical", -1, 60), Walk("Horizontal", 1, 60));
-        Assert.Equal("{\"objectiveNumber\":0}", File(folder, "objective.json"));
-        System.IO.File.WriteAllText(Path.Combine(folder, "objective.json"), "{\"objectiveNumber\":2}");
-        More(Walk("Horizontal", -1, 30), Walk("Horizontal", 1, 30));
         Assert.Equal("{\"objectiveNumber\":3}", File(folder, "objective.json"));
         Assert.NotNull(Find("Objective3"));
+        System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "objective.json"), "{\"objectiveNumber\":1}");
+        More(Walk("Horizontal", -1, 30), Walk("Horizontal", 1, 30));
+        Assert.Equal("{\"objectiveNumber\":1}", File(folder, "objective.json"));
     }
 
     [Fact]
@@ -75,11 +109,15 @@ public class TrialTests
         Assert.Equal("rock", Find("LeftDoor").GetComponent<AudioSource>().lastOneShot.name);
         Assert.All(Enumerable.Range(0, 6), i => Assert.Equal("sign_green", Find("LeftPlate" + i).transform.GetChild(0).GetComponent<SpriteRenderer>().sprite.name));
 
-        More(Walk("Horizontal", -1, 180), Walk("Vertical", 1, 220));
+        More(Walk("Horizontal", -1, 200), Walk("Vertical", 1, 140));
+        Assert.Equal("plate_down", PlateSprite("RightPlate0").name);
+        Assert.Equal("plate_up", PlateSprite("RightPlate1").name);
+        Assert.Null(Find("RightDoor"));
+        More(Walk("Vertical", -1, 80), Zigzag);
         Assert.NotNull(Find("RightDoor"));
         Assert.Null(Find("Barrier2"));
         Assert.Equal("rock", Find("RightDoor").GetComponent<AudioSource>().lastOneShot.name);
-        More(Walk("Vertical", 1, 120));
+        More(Walk("Horizontal", -1, 20), Walk("Vertical", 1, 190));
         Assert.NotNull(Find("Terceiro Desafio(Clone)"));
     }
 
@@ -101,13 +139,12 @@ public class TrialTests
     {
         Run(Folder(), NewGame, ToFirstTrial, ToSecondTrial, ToThirdChallenge);
         Assert.NotNull(Find("initialStatue"));
-        for (int i = 0; i < 12; i++)
+        for (int i = 0; i < ThirdSteps.Length; i++)
         {
-            More(Cmd("button Action"));
             Assert.Null(Find("ThirdDoor"));
+            More(ThirdSteps[i], Cmd("button Action"));
+            if (i == 1) Assert.Null(Find("vasoVazioTrigger"));
         }
-        Assert.NotNull(Find("arvoreMorta") ?? Find("terrinhaFinal") ?? Find("well"));
-        More(Cmd("button Action"));
         Assert.NotNull(Find("ThirdDoor"));
         Assert.Null(Find("well"));
         Assert.Null(Find("vasoVazio"));
@@ -117,7 +154,7 @@ public class TrialTests
     public void TheFinalWarpStopsThePlayerSavesAndShowsTheFinalText()
     {
         var folder = Folder();
-        Run(folder, NewGame, ToFirstTrial, ToSecondTrial, ToThirdChallenge, Walk("Vertical", 1, 115), Cmd("frames 70"));
+        Run(folder, NewGame, ToFirstTrial, ToSecondTrial, ToThirdChallenge, Walk("Vertical", 1, 155), Cmd("frames 70"));
         Assert.NotNull(Find("Final(Clone)"));
         Assert.Null(Find("Terceiro Desafio(Clone)"));
         Assert.Equal(new Vector3(1125, 5705, 0), Player);
