@@ -54,10 +54,9 @@ namespace UnityEngine.UI
     public class Slider : MonoBehaviour
     {
         float current;
-        public float minValue, maxValue = 1;
 
-        // Kept between minValue and maxValue, as in Unity.
-        public float value { get => current; set => current = System.Math.Clamp(value, minValue, maxValue); }
+        // Kept between Unity's default minValue and maxValue, 0 and 1.
+        public float value { get => current; set => current = System.Math.Clamp(value, 0f, 1f); }
 
         public UnityEvent<float> onValueChanged = new UnityEvent<float>();
     }
