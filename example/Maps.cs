@@ -2,7 +2,8 @@
 // laid out in world coordinates around the start point (605, 4415); the player walks 60 units a
 // second. The warpers that save stand in the scene, not in a map, so that the map they destroy
 // does not stop their coroutine before it saves. Solid boxes (walls, and the objects that the
-// scripts hide to open a way) stop the player; each map's way on leads only through its gates.
+// scripts hide to open a way) stop the player; each map is walled round, so its way on leads
+// only through its gates and the warpers and spawners that stand inside its walls.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -22,6 +23,15 @@ public static partial class World
     }
 
     static GameObject Wall(GameObject map, float x, float y, float width, float height) => Solid(Obj("Wall", map, x, y), width, height);
+
+    // Walls a map round, just outside the rectangle from (left, bottom) to (right, top).
+    static void Walls(GameObject map, float left, float bottom, float right, float top)
+    {
+        Wall(map, (left + right) / 2, bottom - 5, right - left + 20, 10);
+        Wall(map, (left + right) / 2, top + 5, right - left + 20, 10);
+        Wall(map, left - 5, (bottom + top) / 2, 10, top - bottom);
+        Wall(map, right + 5, (bottom + top) / 2, 10, top - bottom);
+    }
 
     static GameObject Symbol(GameObject parent) => Sprited(parent.name + "Symbol", parent, "action_symbol", false);
 
@@ -79,6 +89,7 @@ public static partial class World
         // TrialGate stands in a pocket whose one way in is TrialWall, with the door's trigger before it.
         Map("Salao", m =>
         {
+            Walls(m, 665, 4640, 865, 4740);
             Wall(m, 825, 4720, 70, 10);
             Wall(m, 825, 4650, 70, 10);
             Wall(m, 860, 4685, 10, 80);
@@ -96,11 +107,16 @@ public static partial class World
         Map("Primeira Prova", FirstTrial);
         Map("Segunda Prova", SecondTrial);
         Map("Terceiro Desafio", ThirdChallenge);
-        Map("Final", m => Sprited("EndingSign", m, "ending_sign", x: 1125, y: 5735));
+        Map("Final", m =>
+        {
+            Walls(m, 1085, 5680, 1165, 5760);
+            Sprited("EndingSign", m, "ending_sign", x: 1125, y: 5735);
+        });
     }
 
     static void CorredorLeste(GameObject m)
     {
+        Walls(m, 405, 4155, 805, 4600);
         var guard = Trigger("Guard", m, 605, 4535, 40, 40);
         Render(guard, "guard_down", 12);
         Add<Rigidbody2D>(guard);
@@ -161,6 +177,7 @@ public static partial class World
 
     static void FirstTrial(GameObject m)
     {
+        Walls(m, 1055, 4695, 1205, 4990);
         var hint = Obj("HintPaper", m);
         Line(hint, "HintText", "trial1_hint");
         Add<PaperCanvasController>(hint);
@@ -197,6 +214,7 @@ public static partial class World
     {
         Sprite pressed = Sprite("plate_down"), unpressed = Sprite("plate_up"), red = Sprite("sign_red"), green = Sprite("sign_green");
         AudioClip rock = Clip("rock"), down = Clip("plate_down"), up = Clip("plate_up");
+        Walls(m, 1045, 4935, 1355, 5380);
         var leftDoor = Sprited("LeftDoor", m, "door", false, 1335, 5015);
         Audio(leftDoor);
         Add<FrontDoorManager>(leftDoor, d => d.rockSound = rock);
@@ -269,6 +287,7 @@ public static partial class World
             if (trigger != null) Step(trigger, go, true, column, row);
             return go;
         }
+        Walls(m, 1025, 5325, 1225, 5605);
         // FinalGate's pocket, open below where ThirdDoor shows.
         Wall(m, 1100, 5545, 10, 100);
         Wall(m, 1150, 5545, 10, 100);

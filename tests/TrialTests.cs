@@ -46,6 +46,11 @@ public class TrialTests
         Assert.Null(Find("Primeira Prova(Clone)"));
         Assert.Equal(new Vector3(775, 4685, 0), Player);
 
+        Run(Folder(), NewGame, Walk("Horizontal", 1, 195), Walk("Vertical", 1, 270), Walk("Horizontal", 1, 30), Cmd("frames 70"));
+        Assert.NotNull(Find("Corredor Leste(Clone)"));
+        Assert.Null(Find("Primeira Prova(Clone)"));
+        Assert.Equal(new Vector3(800, 4595, 0), Player);
+
         Run(Folder(), NewGame, ToFirstTrial);
         Assert.NotNull(Find("Primeira Prova(Clone)"));
         Assert.Null(Find("Salao(Clone)"));
