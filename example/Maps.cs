@@ -48,6 +48,8 @@ public static partial class World
         build(m);
     }));
 
+    static GameObject finalGate;
+
     static void Warpers()
     {
         var warpers = Obj("Warpers");
@@ -69,9 +71,10 @@ public static partial class World
             w.posY = 4715;
             w.checkpointCanvas = checkpointCanvas;
         });
-        // FinalGate stands in a pocket of Terceiro Desafio whose one way in is where ThirdDoor
-        // appears; nothing closes that way before the door is shown, so it is left open.
-        Add<FinalWarper>(Trigger("FinalGate", warpers, 1125, 5555, 40, 10), w =>
+        // FinalGate is the third challenge's door: hidden until its manager shows it.
+        finalGate = Trigger("FinalGate", warpers, 1125, 5495, 40, 10, false);
+        Render(finalGate, "door", 11);
+        Add<FinalWarper>(finalGate, w =>
         {
             w.direction = 3;
             w.nextMap = "Final";
@@ -264,7 +267,7 @@ public static partial class World
     // taken along the rows: initialStatue (1125, 5395), earth and fountain to its left, then the
     // middle row from vasoVazioTrigger (1045, 5435) to lilDragon (1205, 5435) with angel below it, then
     // the top row back from arvoreVivaTrigger (1205, 5475) to terrinhaTrigger, and well at (1165, 5395).
-    // ThirdDoor shows at (1125, 5495), the way to FinalGate.
+    // Then FinalGate, the door to the ending, shows at (1125, 5495).
     static void ThirdChallenge(GameObject m)
     {
         GameObject Step(string name, GameObject parent, bool active, int column, int row)
@@ -288,10 +291,6 @@ public static partial class World
             return go;
         }
         Walls(m, 1025, 5325, 1225, 5605);
-        // FinalGate's pocket, open below where ThirdDoor shows.
-        Wall(m, 1100, 5545, 10, 100);
-        Wall(m, 1150, 5545, 10, 100);
-        Wall(m, 1125, 5600, 60, 10);
         var manager = Obj("ThirdChallenge", m);
         Audio(manager);
         Add<ThirdChallengeManager>(manager, t =>
@@ -311,7 +310,7 @@ public static partial class World
             t.arvoreViva = Prop("arvoreViva", false, "arvoreVivaTrigger", 4, 2);
             t.arvoreMorta = Prop("arvoreMorta", false, "arvoreMortaTrigger", 2, 2);
             t.terrinhaFinal = Prop("terrinhaFinal", false, "terrinhaTrigger", 0, 2);
-            t.door = Sprited("ThirdDoor", m, "door", false, 1125, 5495);
+            t.door = finalGate;
             t.vasoVazioTrigger = Step("vasoVazioTrigger", m, false, 0, 1);
             t.vasoCrescidoTrigger = t.vasoCrescido.transform.GetChild(0).gameObject;
             t.barrilTrigger = t.barril.transform.GetChild(0).gameObject;

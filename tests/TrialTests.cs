@@ -146,11 +146,11 @@ public class TrialTests
         Assert.NotNull(Find("initialStatue"));
         for (int i = 0; i < ThirdSteps.Length; i++)
         {
-            Assert.Null(Find("ThirdDoor"));
+            Assert.Null(Find("FinalGate"));
             More(ThirdSteps[i], Cmd("button Action"));
             if (i == 1) Assert.Null(Find("vasoVazioTrigger"));
         }
-        Assert.NotNull(Find("ThirdDoor"));
+        Assert.NotNull(Find("FinalGate"));
         Assert.Null(Find("well"));
         Assert.Null(Find("vasoVazio"));
     }
@@ -159,7 +159,12 @@ public class TrialTests
     public void TheFinalWarpStopsThePlayerSavesAndShowsTheFinalText()
     {
         var folder = Folder();
-        Run(folder, NewGame, ToFirstTrial, ToSecondTrial, ToThirdChallenge, Walk("Vertical", 1, 155), Cmd("frames 70"));
+        Run(folder, NewGame, ToFirstTrial, ToSecondTrial, ToThirdChallenge, Walk("Vertical", 1, 300));
+        Assert.NotNull(Find("Terceiro Desafio(Clone)"));
+        Assert.Null(Find("Final(Clone)"));
+        More(Walk("Vertical", -1, 205));
+        foreach (var step in ThirdSteps) More(step, Cmd("button Action"));
+        More(Walk("Horizontal", -1, 40), Walk("Vertical", 1, 100), Cmd("frames 70"));
         Assert.NotNull(Find("Final(Clone)"));
         Assert.Null(Find("Terceiro Desafio(Clone)"));
         Assert.Equal(new Vector3(1125, 5705, 0), Player);
