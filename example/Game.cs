@@ -32,7 +32,6 @@ public static partial class World
         {
             n.playerPrefab = (GameObject)Resources.Load("Player");
             n.InitialText = (GameObject)Resources.Load("InitialText");
-            n.av.effectsVolume = 0.7f;
         });
         Add<ItemLoader>(Obj("ItemLoader"), loader =>
         {

@@ -265,7 +265,7 @@ public static partial class World
     // Each step of the third challenge stands on a spot of its own, in a grid of five columns from x
     // 1045 and three rows from y 5395, 40 apart; a prop stands on its trigger's spot. The steps are
     // taken along the rows: initialStatue (1125, 5395), earth and fountain to its left, then the
-    // middle row from vasoVazioTrigger (1045, 5435) to lilDragon (1205, 5435) with angel below it, then
+    // middle row from vasoVazioTrigger (1045, 5435) to lilDragon (1205, 5435) and angel below it (both), then
     // the top row back from arvoreVivaTrigger (1205, 5475) to terrinhaTrigger, and well at (1165, 5395).
     // Then FinalGate, the door to the ending, shows at (1125, 5495).
     static void ThirdChallenge(GameObject m)

@@ -10,8 +10,8 @@ public class AlternativeButtons : MonoBehaviour
     }
 
     public void DeActivator(){
-        if(Time.timeScale == 1){
-            Time.timeScale = 0;
+        if(pauseCanvas.activeSelf == false){
+            Time.timeScale = 1;
         }
         inventoryCanvas.SetActive(false);
     }

@@ -39,9 +39,9 @@ public class InventoryManager : MonoBehaviour {
             }
         }
 
-        // itemPath and itens are indexed 0 to 9, so both need ten entries. itens must be pre-sized
-        // in the Inspector because slots are assigned by index rather than added.
-        for (int i = 0; i < 10; i++)
+        // itemPath holds the item files that exist, and itens, the ten slots, must be pre-sized in
+        // the Inspector because slots are assigned by index rather than added.
+        for (int i = 0; i < itemPath.Count; i++)
         {
             inventoryItem.Add(JsonUtility.FromJson<Item>(itemPath[i]));
 

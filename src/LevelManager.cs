@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 public class LevelManager : MonoBehaviour
 {
     GameObject pauseObject;
-    LevelManager manager;
+    static LevelManager manager;
 
     // Start is called before the first frame update
     void Awake()

@@ -1,6 +1,6 @@
 /*
  * Each frame, finds the object named after this one plus "(Clone)", logs its name, and destroys
- * this object only when the found object is this one.
+ * this object only when the found object is this one. With no such object it does nothing.
  */
 using UnityEngine;
 
@@ -10,6 +10,11 @@ public class MapInstanceController : MonoBehaviour
     void Update()
     {
         GameObject child = GameObject.Find(gameObject.name + "(Clone)");
+
+        if (child == null)
+        {
+            return;
+        }
 
         Debug.Log(child.name);
 

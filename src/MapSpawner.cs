@@ -17,7 +17,7 @@ public class MapSpawner : MonoBehaviour
             Instantiate(map);
         }
          GameObject other = GameObject.Find(previousMap);
-        if(other.activeInHierarchy){
+        if(other != null && other.activeInHierarchy){
             Destroy(other);
         } 
     }

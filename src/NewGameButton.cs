@@ -41,6 +41,7 @@ public class NewGameButton : MonoBehaviour
         saveData.posY = 4415;
         saveData.currentMap = "Corredor Leste";
         saveData.isnewGame = true;
+        av = JsonUtility.FromJson<AudioVolume>(sm.LoadJsonAsExternalResource("AudioConfig.json"));
         av.currentSoundTrack = 1;
 
         obj.objectiveNumber = 0;

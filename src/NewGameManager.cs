@@ -35,12 +35,12 @@ public class NewGameManager : MonoBehaviour
         {
             Instantiate(InitialText);
 
+            av = JsonUtility.FromJson<AudioVolume>(soundJson);
             av.currentSoundTrack = 1;
             av.soundtrackVolume = 0.5f;
 
             string jsonAudio = JsonUtility.ToJson(av);
-            // Only the two fields set above change. Every other value in av is written as it
-            // stands in the Inspector.
+            // Only the two fields set above change. Every other value is written as it was saved.
             sm.WriteJsonToExternalResource("AudioConfig.json", jsonAudio);
         }
     }

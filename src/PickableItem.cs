@@ -78,9 +78,8 @@ public class PickableItem : MonoBehaviour
                 }
             }
 
-            // itens is filled by index and toLoad is read for 0 to 9, so itens needs ten Inspector
-            // entries and all ten files must exist.
-            for (int i = 0; i < 10; i++)
+            // itens is filled by index for each file in toLoad, so itens needs ten Inspector entries.
+            for (int i = 0; i < toLoad.Count; i++)
             {
                 itens[i] = JsonUtility.FromJson<Item>(toLoad[i]);
 
@@ -105,8 +104,11 @@ public class PickableItem : MonoBehaviour
 
         if (col.name == "Player" || col.name == "Player(Clone)")
         {
-            if (Input.GetButtonDown("Action"))
+            // destroy marks the item taken, so a second physics step in the same frame does not
+            // add it again before the object is gone.
+            if (Input.GetButtonDown("Action") && !destroy)
             {
+                destroy = true;
                 // The item is saved before the object is destroyed, so the picked state is on disk
                 // for the next load.
                 SaveItem(ID, true, jsonItemPath);

@@ -10,7 +10,7 @@ public class SceneStart : MonoBehaviour
         StartCoroutine(GoToMenu());
         IEnumerator GoToMenu()
         {
-            while(!TranslationManager.instance.GetIsReady() && !TextTranslationManager.instance.GetIsReady()) { yield return null; } //espera até a tradução estar pronta
+            while(!TranslationManager.instance.GetIsReady() || !TextTranslationManager.instance.GetIsReady()) { yield return null; } //espera até a tradução estar pronta
 
             SceneManager.LoadScene("Menu"); //depois que tiver carregado a tradução carrega a 1a cena
         }

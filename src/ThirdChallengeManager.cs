@@ -72,7 +72,7 @@ public class ThirdChallengeManager : MonoBehaviour
             lilDragon.SetActive(true);
             angel.SetActive(true);
         }
-        if (lilDragon.GetComponent<ThirdChallengeObject>().triggerAction == true || angel.GetComponent<ThirdChallengeObject>().triggerAction == true)
+        if (lilDragon.GetComponent<ThirdChallengeObject>().triggerAction == true && angel.GetComponent<ThirdChallengeObject>().triggerAction == true)
         {
             barril.SetActive(false);
             arvoreViva.SetActive(true);

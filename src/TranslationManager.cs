@@ -7,7 +7,7 @@ using UnityEngine;
 public class TranslationManager : MonoBehaviour
 {
     public static TranslationManager instance;
-    Dictionary<string, string> translatedText;
+    Dictionary<string, string> translatedText = new Dictionary<string, string>();
     private bool isReady;
     private string missingTextString = "Deu ruim";
 

@@ -23,7 +23,7 @@ public class TrialEntranceDoor : MonoBehaviour
         sm = FindObjectOfType<SaveLoadManager>();
         var jsonString = sm.LoadJsonAsExternalResource("objective.json");
         ob = JsonUtility.FromJson<Objective>(jsonString);
-        if (ob.objectiveNumber != 2)
+        if (ob == null || ob.objectiveNumber != 2)
         {
             gameObject.SetActive(false);
             return;

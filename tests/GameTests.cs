@@ -162,6 +162,8 @@ public class GameTests
         More(Cmd("key I"));
         Assert.Null(Find("InventoryCanvas"));
         Assert.Equal(1, Time.timeScale);
+        More(Cmd("key I", "click CloseInventory"));
+        Assert.Equal(1, Time.timeScale);
         More(Cmd("button Y", "click item1(Clone)", "frames 1"));
         Assert.Equal("Page 1 of the diary", Text("PaperText"));
         Assert.StartsWith("page", Sound("paper1(Clone)").lastOneShot.name);

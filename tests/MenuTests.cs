@@ -95,5 +95,8 @@ public class MenuTests
         More(Cmd("button Cancel"));
         Assert.Null(Find("InitialText(Clone)"));
         for (int i = 1; i <= 10; i++) Assert.Equal($"{{\"itemID\":{i},\"picked\":false}}", File(folder, $"item{i}.json"));
+
+        Run(folder, ToMenu, Cmd("click NewGame", "click No", "click Options", "click Settings", "slide EffectsSlider 0.4", "click SettingsBack", "click Back", "click NewGame", "click Yes", "frames 2"));
+        Assert.Equal("{\"soundtrackVolume\":0.5,\"effectsVolume\":0.4,\"currentSoundTrack\":1}", File(folder, "AudioConfig.json"));
     }
 }

@@ -32,7 +32,7 @@ public class TrialTests
     static readonly string[][] ThirdSteps =
     {
         Cmd(), Walk("Horizontal", -1, 40), Walk("Horizontal", -1, 40), Walk("Vertical", 1, 40), Walk("Horizontal", 1, 40), Walk("Horizontal", 1, 40),
-        Walk("Horizontal", 1, 40), Walk("Horizontal", 1, 40), Walk("Vertical", 1, 40), Walk("Horizontal", -1, 40), Walk("Horizontal", -1, 40),
+        Walk("Horizontal", 1, 40), Walk("Horizontal", 1, 40), Walk("Vertical", -1, 40), Walk("Vertical", 1, 80), Walk("Horizontal", -1, 40), Walk("Horizontal", -1, 40),
         Walk("Horizontal", -1, 40), Walk("Horizontal", -1, 40), Path(Walk("Horizontal", 1, 120), Walk("Vertical", -1, 80))
     };
 
@@ -149,6 +149,7 @@ public class TrialTests
             Assert.Null(Find("FinalGate"));
             More(ThirdSteps[i], Cmd("button Action"));
             if (i == 1) Assert.Null(Find("vasoVazioTrigger"));
+            if (i == 7) Assert.Null(Find("arvoreViva"));
         }
         Assert.NotNull(Find("FinalGate"));
         Assert.Null(Find("well"));
