@@ -11,7 +11,6 @@ public class NextLineTriangle : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        Vector3 pos = transform.position;
         // The step is added to the current position rather than to a fixed base, so the positive
         // and negative halves of each sine period (about 0.9 s) roughly cancel.
         float newY = Mathf.Sin (Time.time * speed);

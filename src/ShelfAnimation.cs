@@ -51,9 +51,7 @@ public class ShelfAnimation : MonoBehaviour  //esse script é aplicado a pratele
 
             if (myItem.hasMoved == true)
             {
-                float myX = shelf.transform.position.x;
-                myX = myItem.posX;
-                shelf.transform.localPosition = new Vector3(myX, shelf.transform.localPosition.y, 0);
+                shelf.transform.localPosition = new Vector3(myItem.posX, shelf.transform.localPosition.y, 0);
             }
 
    

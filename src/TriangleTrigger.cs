@@ -16,12 +16,9 @@ public class TriangleTrigger : MonoBehaviour //dispara o script do proximo alvo 
 
     private void OnTriggerEnter2D(Collider2D col)
     {
-        Vector3 tp = triangulo.transform.position;
         triangulo.SetActive(true);
-        Quaternion rot = Quaternion.Euler(0, 0, trianguloRotation);
-        triangulo.transform.rotation = rot;
-        tp = new Vector3(CX, CY, 0);
-        triangulo.transform.position = tp;
+        triangulo.transform.rotation = Quaternion.Euler(0, 0, trianguloRotation);
+        triangulo.transform.position = new Vector3(CX, CY, 0);
 
 
 
