@@ -43,20 +43,20 @@ public class PageSound : MonoBehaviour
         // The integer Range excludes 7, giving 1 to 6: 1–2 pick clip1, 3–4 clip2 and 5–6 clip3, so
         // each clip has a one-third chance.
         int randomIndex = Random.Range(1, 7);
-        AudioClip randCilp = null;
+        AudioClip randClip = null;
 
         if (randomIndex <= 2)
         {
-            randCilp = clip1;
+            randClip = clip1;
         }
         if (randomIndex > 2 && randomIndex <= 4)
         {
-            randCilp = clip2;
+            randClip = clip2;
         }
         if (randomIndex > 4)
         {
-            randCilp = clip3;
+            randClip = clip3;
         }
-        return randCilp;
+        return randClip;
     }
 }
