@@ -50,7 +50,7 @@ public class InventoryManager : MonoBehaviour {
                 print("ITEM NUMERO: " + inventoryItem[i].itemID);
                 // The prefab path follows the saved ID: itemID 3 loads Resources/Items/item3.
                 GameObject item = (GameObject)Resources.Load("Items/" + "item" + inventoryItem[i].itemID);
-                itens[i] = (GameObject)Instantiate(item);
+                itens[i] = Instantiate(item);
                 itens[i].transform.SetParent(slotPanel.transform);
             }
         }
@@ -62,11 +62,11 @@ public class InventoryManager : MonoBehaviour {
 
             // Scans slots 0 to 9 and fills only the first null one. If all ten are taken, nothing
             // is instantiated.
-            for (int j = 0; j < 10; j++)
+            for (int j = 0; j < slotAmount; j++)
             {
                 if (itens[j] == null)
                 {
-                    itens[j] = (GameObject)Instantiate(item);
+                    itens[j] = Instantiate(item);
                     itens[j].transform.SetParent(slotPanel.transform);
                     break;
                 }

@@ -124,7 +124,7 @@ public class PickableItem : MonoBehaviour
         interactionSymbol.SetActive(false);
     }
     /// <summary>
-    /// Replaces the file at path with a new Item holding this ID and picked set to true.
+    /// Replaces the file at path with a new Item holding this ID and the picked flag given.
     /// </summary>
     public void SaveItem(int ID, bool picked, string path)
     {
@@ -133,7 +133,7 @@ public class PickableItem : MonoBehaviour
         //ESCREVE O ARQUIVO PARA STRING NO PATH
         item = new Item();
 
-        item.picked = true;
+        item.picked = picked;
         item.itemID = ID;
 
         string jsonString = JsonUtility.ToJson(item);
